@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ArrowEffect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start ()
+	{
+		// Pulses the x scale between its current value and 0.98 indefinitely.
+		iTween.ScaleTo( gameObject, iTween.Hash("x",0.98, "loopType", iTween.LoopType.pingPong, "speed", 0.1f, "easeType", iTween.EaseType.linear));
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+}
