@@ -16,6 +16,7 @@ public class SlideEffect : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		StartCoroutine (slideEffect (angle, time, speed, axis));
 	}
 
 	public SlideEffect (float angle, float time, float speed, string axis)

@@ -17,6 +17,14 @@ public class TimeHandler : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+		// Counts the time left down to zero and shows it as MM:SS.
+		float left = f_Munites * 60 + f_Seconds + f_Miliseconds / 1000 - Time.deltaTime;
+		if (left < 0) {
+			left = 0;
+		}
+		f_Munites = Mathf.FloorToInt (left / 60);
+		f_Seconds = Mathf.FloorToInt (left % 60);
+		f_Miliseconds = (left - Mathf.FloorToInt (left)) * 1000;
+		timer.text = string.Format ("{0:00}:{1:00}", f_Munites, f_Seconds);
 	}
 }
