@@ -59,6 +59,7 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
+		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 
 		public T AddComponent<T>() where T : Component, new() { return AddComponent(new T()); }
 
