@@ -83,7 +83,7 @@ public class iTween : MonoBehaviour {
 		float t = time > 0 ? Math.Min(elapsed / time, 1) : 1;
 		var value = get();
 		for (int i = 0; i < 3; i++)
-			if (axes[i]) value[i] = from[i] + (to[i] - from[i]) * eased(t);
+			if (axes[i]) value[i] = t < 1 ? from[i] + (to[i] - from[i]) * eased(t) : to[i];
 		set(value);
 		if (t < 1) return;
 		if (loop == LoopType.none) {
