@@ -81,8 +81,9 @@ public static class Program {
 			Console.WriteLine("commands: press OBJECT MESSAGE [VALUE], key KEY, wait SECONDS, hit OBJECT HITTER, enter OBJECT TRIGGER, down/drag/up OBJECT [SCREEN_X], show OBJECT, prefs, quit");
 			return;
 		}
+		bool loading = Engine.pendingLoad != null;
 		if (word[0] != "wait") Engine.Frame(frame);
-		if (Engine.scene == scene) return;
+		if (!loading && Engine.scene == scene) return;
 		Console.WriteLine("[scene " + Engine.scene + "]");
 		// The new scene's scripts start.
 		Engine.Frame(frame);

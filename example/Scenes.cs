@@ -95,7 +95,9 @@ public static class Scenes {
 		truckCamera.AddComponent<Camera>();
 		make("Ball").AddComponent<Rigidbody>();
 		make("DeliveryPoint").AddComponent<BoxCollider>();
-		make("Obstacle").tag = "gameover";
+		var obstacle = make("Obstacle");
+		obstacle.tag = "gameover";
+		obstacle.AddComponent<BoxCollider>();
 		make("TrafficCar").tag = "TrafficCar";
 		for (int i = 1; i <= 5; i++) make("tag" + i).transform.localScale = new Vector3(0, 0, 0);
 		make("Tags").AddComponent<tagScript>();

@@ -16,7 +16,7 @@ namespace UnityEngine {
 		public static readonly List<string> sceneNames = new List<string>();
 		public static string scene;
 		public static bool quit;
-		internal static string pendingLoad;
+		public static string pendingLoad;
 		internal static bool building;
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static readonly List<Pending> invokes = new List<Pending>();
