@@ -9,8 +9,8 @@ using UnityEngine;
 /// from commands read one a line (see README). Application.Quit or the end of input ends it.
 /// </summary>
 public static class Program {
-	/// <summary>The length of one frame, in seconds.</summary>
-	public const float frame = 0.05f;
+	/// <summary>The length of one frame, in seconds: a binary fraction, so that time adds up exactly.</summary>
+	public const float frame = 1f / 16;
 
 	public static void Main() {
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;

@@ -35,7 +35,7 @@ namespace UnityEngine {
 		public GameObject(string name) {
 			this.name = name;
 			Engine.objects.Add(this);
-			transform = AddComponent<Transform>();
+			AddComponent(transform = new Transform());
 		}
 
 		public bool activeSelf { get { return active; } }

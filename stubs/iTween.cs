@@ -36,7 +36,6 @@ public class iTween : MonoBehaviour {
 	static IEnumerable<iTween> tweens(GameObject target) { return target.components.OfType<iTween>().Where(t => t.enabled).ToList(); }
 
 	static void start(GameObject target, Kind kind, Hashtable args) {
-		foreach (var old in tweens(target).Where(t => t.kind == kind)) old.stop();
 		var tween = new iTween { kind = kind, args = args, local = args["islocal"] is bool b && b };
 		if (args["position"] is Vector3 position) {
 			tween.goal = position;
@@ -53,7 +52,7 @@ public class iTween : MonoBehaviour {
 		tween.ease = args["easetype"] is EaseType e ? e : EaseType.linear;
 		tween.loop = args["looptype"] is LoopType l ? l : LoopType.none;
 		target.AddComponent(tween);
-		if (tween.time <= 0 && tween.speed <= 0 && tween.delay <= 0) tween.advance(0);
+		if (tween.delay <= 0) tween.advance(0);
 	}
 
 	static float number(Hashtable args, string key) { return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : 0; }
@@ -69,6 +68,9 @@ public class iTween : MonoBehaviour {
 			dt = -delay;
 		}
 		if (!begun) {
+			// Once under way, it replaces the tweens of its kind made before it on this object.
+			var all = gameObject.components;
+			foreach (var old in tweens(gameObject).Where(t => t.kind == kind && all.IndexOf(t) < all.IndexOf(this))) old.stop();
 			begun = true;
 			from = to = get();
 			float distance = 0;
