@@ -132,7 +132,6 @@ namespace UnityEngine {
 			set { angles = parent == null ? value : value - parent.eulerAngles; }
 		}
 		public Quaternion localRotation { get { return Quaternion.Euler(localEulerAngles); } set { angles = value.eulerAngles; } }
-		public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } set { eulerAngles = value.eulerAngles; } }
 
 		public void Rotate(Vector3 euler) { angles += euler; }
 		public void Translate(Vector3 translation) { localPosition += translation; }
@@ -181,7 +180,6 @@ namespace UnityEngine {
 
 	public struct Vector3 {
 		public float x, y, z;
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public float this[int axis] {
 			get { return axis == 0 ? x : axis == 1 ? y : z; }
@@ -190,7 +188,6 @@ namespace UnityEngine {
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
 	}
 

@@ -10,11 +10,19 @@ public class RoundTests : GameTest {
 
 	static float y(string name) { return Get(name).transform.position.y; }
 
-	static void assertHudOut() {
+	/// <summary>The round is lost: driving stopped, HUD out, the panel in with the level's picture,
+	/// then the ad, and time frozen.</summary>
+	static void assertLost(string panel, int picture, string log) {
+		Assert.True(game.gameover);
 		Assert.False(Get("map").activeSelf);
 		Assert.True(Get<Rigidbody>("Truck").isKinematic);
 		Assert.Equal(0, Get<Image>("Gas").color.a);
+		Assert.Equal(4, y("TimerBg"), 1);
 		Assert.True(AudioListener.pause);
+		Assert.Equal(picture, Get<tk2dSprite>(panel + "Picture").spriteId);
+		Assert.Equal(0, y(panel));
+		Assert.Contains("TsAdsManager.ShowUnityAd", log);
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]
@@ -94,13 +102,8 @@ public class RoundTests : GameTest {
 	public void TimeOverEndsTheRound() {
 		Play(7);
 		Do("press TimerBg btnOk", "wait 76");
-		Assert.True(game.time && game.gameover);
-		assertHudOut();
-		Assert.Equal(4, y("TimerBg"), 1);
-		Assert.Equal(6, Get<tk2dSprite>("TimeOverPicture").spriteId);
-		Assert.Equal(0, y("TimeOver"));
-		Assert.Contains("TsAdsManager.ShowUnityAd", Log);
-		Assert.Equal(0, Time.timeScale);
+		Assert.True(game.time);
+		assertLost("TimeOver", 6, Log);
 	}
 
 	[Fact]
@@ -145,12 +148,7 @@ public class RoundTests : GameTest {
 	public void CrashEndsTheRound() {
 		Play(3);
 		Do("press TimerBg btnOk", "wait 2", "hit Truck Obstacle", "wait 1.5");
-		Assert.True(game.gameover);
-		assertHudOut();
-		Assert.Equal(2, Get<tk2dSprite>("GameOverPicture").spriteId);
-		Assert.Equal(0, y("GameOver"));
-		Assert.Contains("TsAdsManager.ShowUnityAd", Log);
-		Assert.Equal(0, Time.timeScale);
+		assertLost("GameOver", 2, Log);
 	}
 
 	[Fact]
