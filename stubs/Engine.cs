@@ -118,10 +118,14 @@ namespace UnityEngine {
 			if (b.enabled) call(b, "OnEnable");
 		}
 
-		internal static void call(Behaviour b, string name) {
-			var m = method(b.GetType(), name, false);
-			var result = m?.Invoke(m.IsStatic ? null : b, null);
+		/// <summary>Calls the script's method of that name, if it has one, with the value where it
+		/// takes one; a method that returns IEnumerator runs as a coroutine.</summary>
+		internal static bool call(Behaviour b, string name, object value = null) {
+			var m = method(b.GetType(), name, value != null);
+			if (m == null) return false;
+			var result = m.Invoke(m.IsStatic ? null : b, m.GetParameters().Length == 1 ? new[] { value } : null);
 			if (result is IEnumerator routine) ((MonoBehaviour)b).StartCoroutine(routine);
+			return true;
 		}
 
 		/// <summary>The method of that name, public or private, instance or static; with a value,

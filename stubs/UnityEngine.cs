@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine {
 
@@ -80,14 +79,8 @@ namespace UnityEngine {
 		/// IEnumerator runs as a coroutine.</summary>
 		public void SendMessage(string methodName, object value) {
 			bool received = false;
-			foreach (var c in components.ToList().OfType<MonoBehaviour>()) {
-				if (c.destroyed) continue;
-				var m = Engine.method(c.GetType(), methodName, value != null);
-				if (m == null) continue;
-				received = true;
-				var result = m.Invoke(m.IsStatic ? null : c, m.GetParameters().Length == 1 ? new[] { value } : null);
-				if (result is IEnumerator routine) c.StartCoroutine(routine);
-			}
+			foreach (var c in components.ToList().OfType<MonoBehaviour>())
+				if (!c.destroyed && Engine.call(c, methodName, value)) received = true;
 			if (!received) Console.WriteLine("SendMessage " + methodName + " has no receiver!");
 		}
 
