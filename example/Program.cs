@@ -52,10 +52,14 @@ public static class Program {
 			for (int i = (int)Math.Round(float.Parse(word[1]) / frame); i > 0 && !Engine.quit; i--) Engine.Frame(frame);
 			break;
 		case "hit":
-			target.SendMessage("OnCollisionEnter", new Collision { gameObject = Get(word[2]) });
-			break;
 		case "enter":
-			target.SendMessage("OnTriggerEnter", Get(word[2]).GetComponent<Collider>());
+			var other = Get(word.ElementAtOrDefault(2));
+			if (other == null) {
+				Console.WriteLine("no object " + word.ElementAtOrDefault(2));
+				return;
+			}
+			if (word[0] == "hit") target.SendMessage("OnCollisionEnter", new Collision { gameObject = other });
+			else target.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
 			break;
 		case "down":
 			target.SendMessage("OnMouseDown");

@@ -316,6 +316,8 @@ public class GamePlayScript : MonoBehaviour {
 		Application.LoadLevel ("2_GamePlay");
 	}
 	public void ok1(){
+		GameManager.Instance.a = 0;
+		GameManager.Instance.arrow = 1;
 		Time.timeScale = 1F;
 		AudioListener.pause = false;
 		Application.LoadLevel (1);

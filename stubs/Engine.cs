@@ -119,11 +119,17 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Calls the script's method of that name, if it has one, with the value where it
-		/// takes one; a method that returns IEnumerator runs as a coroutine.</summary>
+		/// takes one; a method that returns IEnumerator runs as a coroutine. A method whose parameter
+		/// cannot take the value is not called, and that is said.</summary>
 		internal static bool call(Behaviour b, string name, object value = null) {
 			var m = method(b.GetType(), name, value != null);
 			if (m == null) return false;
-			var result = m.Invoke(m.IsStatic ? null : b, m.GetParameters().Length == 1 ? new[] { value } : null);
+			object result;
+			try { result = m.Invoke(m.IsStatic ? null : b, m.GetParameters().Length == 1 ? new[] { value } : null); }
+			catch (ArgumentException) {
+				Console.WriteLine("SendMessage " + name + " cannot take " + value + "!");
+				return true;
+			}
 			if (result is IEnumerator routine) ((MonoBehaviour)b).StartCoroutine(routine);
 			return true;
 		}

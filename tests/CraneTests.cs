@@ -115,6 +115,15 @@ public class CraneTests : GameTest {
 	}
 
 	[Fact]
+	public void ACraneLevelIsWonAgainAfterTheGameIsWon() {
+		craneLevel(8);
+		Do("hit Wall1 Crane_Ball", "wait 5", "hit Wall2 Crane_Ball", "wait 5", "hit Wall3 Crane_Ball", "wait 5", "hit Wall4 Crane_Ball", "wait 1");
+		Do("press TimerBg ok1", "press Levels btnLevel 2", "enter Truck DeliveryPoint", "wait 0.5");
+		Do("hit Wall1 Crane_Ball", "wait 8", "hit Wall2 Crane_Ball", "wait 8", "hit Wall3 Crane_Ball", "wait 1");
+		Assert.Equal(0, y("LevelComplete"));
+	}
+
+	[Fact]
 	public void LevelFiveTurnsTheCornerToItsLastWall() {
 		craneLevel(5);
 		Do("hit Wall1 Crane_Ball", "wait 8", "hit Wall2 Crane_Ball", "wait 4.6");
