@@ -5,10 +5,6 @@ using Xunit;
 
 public class CraneTests : GameTest {
 
-	static GameManager game { get { return GameManager.Instance; } }
-
-	static float y(string name) { return Get(name).transform.position.y; }
-
 	static Vector3 local(string name) { return Get(name).transform.localPosition; }
 
 	static bool broken(string wall) {

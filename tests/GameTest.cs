@@ -33,6 +33,11 @@ public abstract class GameTest : IDisposable {
 
 	protected static T Get<T>(string name) { return Program.Get(name).GetComponent<T>(); }
 
+	protected static GameManager game { get { return GameManager.Instance; } }
+
+	/// <summary>The object's height in the world, where the panels and the HUD slide.</summary>
+	protected static float y(string name) { return Get(name).transform.position.y; }
+
 	/// <summary>From the main menu through the level screen into round n, levels up to n open.</summary>
 	protected static void Play(int level) {
 		PlayerPrefs.SetInt("Level", level);

@@ -6,10 +6,6 @@ using Xunit;
 
 public class RoundTests : GameTest {
 
-	static GameManager game { get { return GameManager.Instance; } }
-
-	static float y(string name) { return Get(name).transform.position.y; }
-
 	/// <summary>The round is lost: driving stopped, HUD out, the panel in with the level's picture,
 	/// then the ad, and time frozen.</summary>
 	static void assertLost(string panel, int picture, string log) {
