@@ -34,11 +34,8 @@ public static class Program {
 		if (word.Length == 0) return;
 		var scene = Engine.scene;
 		bool onObject = word.Length > 1 && "press hit enter down drag up show".Split(' ').Contains(word[0]);
-		var target = onObject ? Get(string.Join(" ", word.Skip(1))) ?? Get(word[1]) : null;
-		if (onObject && target == null) {
-			Console.WriteLine("no object " + word[1]);
-			return;
-		}
+		var target = onObject ? Get(string.Join(" ", word.Skip(1))) ?? named(word[1]) : null;
+		if (onObject && target == null) return;
 		switch (word[0]) {
 		case "press":
 			target.SendMessage(word[2], word.Length > 3 ? value(word[3]) : null);
@@ -53,11 +50,8 @@ public static class Program {
 			break;
 		case "hit":
 		case "enter":
-			var other = Get(word.ElementAtOrDefault(2));
-			if (other == null) {
-				Console.WriteLine("no object " + word.ElementAtOrDefault(2));
-				return;
-			}
+			var other = named(word.ElementAtOrDefault(2));
+			if (other == null) return;
 			if (word[0] == "hit") target.SendMessage("OnCollisionEnter", new Collision { gameObject = other });
 			else target.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
 			break;
@@ -91,6 +85,13 @@ public static class Program {
 		Console.WriteLine("[scene " + Engine.scene + "]");
 		// The new scene's scripts start.
 		Engine.Frame(frame);
+	}
+
+	/// <summary>The object of that name, or null once it is said that there is none.</summary>
+	static GameObject named(string name) {
+		var g = Get(name);
+		if (g == null) Console.WriteLine("no object " + name);
+		return g;
 	}
 
 	static object value(string text) {
