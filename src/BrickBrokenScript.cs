@@ -24,15 +24,14 @@ public class BrickBrokenScript : MonoBehaviour
     /// <summary>
     /// Runs as a coroutine so the water-tower branch can wait before showing the win. Each
     /// levelConditions block runs only while check is false and sets check to true at once, so one
-    /// hit is handled per wall until wait2 clears the flag. For levelConditions 2 to 6 and 8 the
-    /// flag is set before the collider name is tested, so a hit by anything other than the crane
-    /// ball still locks this wall until wait2 runs.
+    /// hit is handled per wall until wait2 clears the flag. Only a crane-ball hit sets the flag, so
+    /// a hit by anything else leaves the wall open.
     /// </summary>
     private IEnumerator OnCollisionEnter(Collision other)
     {
         if (PlayerPrefs.GetInt("levelConditions") == 2 && check == false)
         {
-            check = true;
+            check = other.gameObject.name == "Crane_Ball" || other.gameObject.name == "Crane_BallStrep";
             Debug.Log("okkk");
             // Walls are told apart by GameObject name, so renaming a wall in the scene silently
             // disables its branch.
@@ -116,9 +115,8 @@ public class BrickBrokenScript : MonoBehaviour
                     // and skip the win.
                     if (GameManager.Instance.a == 3)
                     {
-                        // This is an OR of negations, so it is true unless gameover, time and
-                        // pause are all set at once.
-                        if (!GameManager.Instance.gameover || !GameManager.Instance.time || !GameManager.Instance.pause)
+                        // A round already lost (game over, or the time is over) is not won.
+                        if (!GameManager.Instance.gameover && !GameManager.Instance.time)
                         {
                             GameManager.Instance.win = true;
                             if (PlayerPrefs.GetInt("levelConditions") == 2)
@@ -138,7 +136,7 @@ public class BrickBrokenScript : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("levelConditions") == 3 && check == false)
         {
-            check = true;
+            check = other.gameObject.name == "Crane_Ball" || other.gameObject.name == "Crane_BallStrep";
             Debug.Log("okkk");
             if (gameObject.name == "Wall1")
             {
@@ -204,7 +202,7 @@ public class BrickBrokenScript : MonoBehaviour
                     GameObject.Find("Arrow3.3").GetComponent<MeshRenderer>().enabled = false;
                     if (GameManager.Instance.a == 3)
                     {
-                        if (!GameManager.Instance.gameover || !GameManager.Instance.time || !GameManager.Instance.pause)
+                        if (!GameManager.Instance.gameover && !GameManager.Instance.time)
                         {
                             GameManager.Instance.win = true;
                             if (PlayerPrefs.GetInt("levelConditions") == 3)
@@ -222,7 +220,7 @@ public class BrickBrokenScript : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("levelConditions") == 4 && check == false)
         {
-            check = true;
+            check = other.gameObject.name == "Crane_Ball" || other.gameObject.name == "Crane_BallStrep";
             if (gameObject.name == "Wall1")
             {
                 iTween.Pause(controls[2]);
@@ -285,7 +283,7 @@ public class BrickBrokenScript : MonoBehaviour
                     GameObject.Find("Arrow4.3").GetComponent<MeshRenderer>().enabled = false;
                     if (GameManager.Instance.a == 3)
                     {
-                        if (!GameManager.Instance.gameover || !GameManager.Instance.time || !GameManager.Instance.pause)
+                        if (!GameManager.Instance.gameover && !GameManager.Instance.time)
                         {
                             GameManager.Instance.win = true;
                             if (PlayerPrefs.GetInt("levelConditions") == 4)
@@ -303,7 +301,7 @@ public class BrickBrokenScript : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("levelConditions") == 5 && check == false)
         {
-            check = true;
+            check = other.gameObject.name == "Crane_Ball" || other.gameObject.name == "Crane_BallStrep";
             if (gameObject.name == "Wall1")
             {
                 iTween.Pause(controls[2]);
@@ -365,7 +363,7 @@ public class BrickBrokenScript : MonoBehaviour
                     GameObject.Find("Arrow5.3").GetComponent<MeshRenderer>().enabled = false;
                     if (GameManager.Instance.a == 3)
                     {
-                        if (!GameManager.Instance.gameover || !GameManager.Instance.time || !GameManager.Instance.pause)
+                        if (!GameManager.Instance.gameover && !GameManager.Instance.time)
                         {
                             GameManager.Instance.win = true;
                             if (PlayerPrefs.GetInt("levelConditions") == 5)
@@ -383,7 +381,7 @@ public class BrickBrokenScript : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("levelConditions") == 6 && check == false)
         {
-            check = true;
+            check = other.gameObject.name == "Crane_Ball" || other.gameObject.name == "Crane_BallStrep";
             if (gameObject.name == "Wall1")
             {
                 iTween.Pause(controls[2]);
@@ -449,7 +447,7 @@ public class BrickBrokenScript : MonoBehaviour
                     GameObject.Find("Arrow6.3").GetComponent<MeshRenderer>().enabled = false;
                     if (GameManager.Instance.a == 3)
                     {
-                        if (!GameManager.Instance.gameover || !GameManager.Instance.time || !GameManager.Instance.pause)
+                        if (!GameManager.Instance.gameover && !GameManager.Instance.time)
                         {
                             GameManager.Instance.win = true;
                             if (PlayerPrefs.GetInt("levelConditions") == 6)
@@ -490,7 +488,7 @@ public class BrickBrokenScript : MonoBehaviour
                     // The same win test as the wall levels; NextLevel runs here too, but this
                     // branch does not call CraneControllerZero again, because it was already
                     // called when the tower was hit.
-                    if (!GameManager.Instance.gameover || !GameManager.Instance.time || !GameManager.Instance.pause)
+                    if (!GameManager.Instance.gameover && !GameManager.Instance.time)
                     {
                         GameManager.Instance.win = true;
                         if (PlayerPrefs.GetInt("levelConditions") == 7)
@@ -506,7 +504,7 @@ public class BrickBrokenScript : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("levelConditions") == 8 && check == false)
         {
-            check = true;
+            check = other.gameObject.name == "Crane_Ball" || other.gameObject.name == "Crane_BallStrep";
             Debug.Log("okkk");
             if (gameObject.name == "Wall1")
             {
@@ -602,7 +600,7 @@ public class BrickBrokenScript : MonoBehaviour
                     // at 8.
                     if (GameManager.Instance.a == 4)
                     {
-                        if (!GameManager.Instance.gameover || !GameManager.Instance.time || !GameManager.Instance.pause)
+                        if (!GameManager.Instance.gameover && !GameManager.Instance.time)
                         {
                             GameManager.Instance.win = true;
                             iTween.MoveTo(GameObject.Find("Win"), iTween.Hash("x", 0f, "y", 0f, "time", 0.75f, "islocal", true, "easetype", iTween.EaseType.easeInCirc, "oncomplete", "ad", "oncompletetarget", gameObject));

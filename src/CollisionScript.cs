@@ -14,8 +14,8 @@ public class CollisionScript : MonoBehaviour {
 		onetime = false;
 	}
 	void OnCollisionEnter(Collision other){
-		// Runs only while GameManager state lets a crash end the level.
-		if (!GameManager.Instance.win || !GameManager.Instance.pause || !GameManager.Instance.time) {
+		// A crash ends the level only while it is neither won nor over by time.
+		if (!GameManager.Instance.win && !GameManager.Instance.time) {
 			if ((other.gameObject.tag == "gameover") || (other.gameObject.tag == "TrafficCar")) {
 				GameManager.Instance.gameover = true;
 				map.SetActive (false);

@@ -172,8 +172,9 @@ public class GamePlayScript : MonoBehaviour {
 		// twotime makes the time-over handling run once; onetime then stops the countdown and
 		// timer text.
 		if (Count < 1 && twotime == false) {
-			// With ||, this only skips when win, gameover and pause are all true at once.
-			if (GameManager.Instance.win == false || GameManager.Instance.gameover == false || GameManager.Instance.pause == false) {
+			// Skipped once the round is lost or won (a win sets onetime); win alone is also set when
+			// the truck delivers on the crane levels, whose countdown goes on.
+			if (GameManager.Instance.gameover == false && onetime == false) {
 				GameManager.Instance.time = true;
 				if (GameManager.Instance.arrow == 1) {
 					map.SetActive (false);
@@ -274,8 +275,9 @@ public class GamePlayScript : MonoBehaviour {
 		} else if (PlayerPrefs.GetInt ("levelConditions") == 8) {
 			levelimage [0].GetComponent<tk2dSprite> ().spriteId = 7;
 		}
-		// The menu slide takes 0.3 s, so freezing time after 1 s lets it finish.
-		StartCoroutine(TimeZero());
+		// The menu slide takes 0.3 s, so freezing time after 1 s lets it finish; started by name so
+		// that btnResume can stop it.
+		StartCoroutine("TimeZero");
 	}
 	/// <summary>
 	/// WaitForSeconds runs on scaled time, so this must start while timeScale is still above 0.
@@ -328,6 +330,7 @@ public class GamePlayScript : MonoBehaviour {
 	}
 	void btnResume(){
 		GameManager.Instance.pause = false;
+		StopCoroutine ("TimeZero");
 			if (GameManager.Instance.arrow == 1) {
 				map.SetActive (true);
 				ColorChangeToOne ();

@@ -9,7 +9,7 @@ using System.Reflection;
 namespace UnityEngine {
 
 	public static class Engine {
-		internal class Routine { public MonoBehaviour owner; public IEnumerator body; public float due; public int frame; }
+		internal class Routine { public MonoBehaviour owner; public IEnumerator body; public float due; public int frame; public string name; }
 		internal class Pending { public MonoBehaviour owner; public string method; public float due; }
 
 		public static readonly List<GameObject> objects = new List<GameObject>();
@@ -20,7 +20,7 @@ namespace UnityEngine {
 		internal static bool building;
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static readonly List<Pending> invokes = new List<Pending>();
-		static readonly List<Routine> routines = new List<Routine>();
+		internal static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
 		static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
 		static int frameCount;

@@ -149,6 +149,9 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		public void StartCoroutine(IEnumerator routine) { Engine.run(new Engine.Routine { owner = this, body = routine }); }
+		/// <summary>Starts the named coroutine method; only such a start can be stopped by name.</summary>
+		public void StartCoroutine(string methodName) { Engine.run(new Engine.Routine { owner = this, body = (IEnumerator)Engine.method(GetType(), methodName, false).Invoke(this, null), name = methodName }); }
+		public void StopCoroutine(string methodName) { Engine.routines.RemoveAll(r => r.owner == this && r.name == methodName); }
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Pending { owner = this, method = methodName, due = Time.time + time }); }
 		public static void print(object message) { Debug.Log(message); }
 	}

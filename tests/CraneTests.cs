@@ -97,6 +97,15 @@ public class CraneTests : GameTest {
 		Assert.False(broken("Wall1"));
 		Assert.Equal(0, game.a);
 		Assert.True(Get<MeshRenderer>("Arrow2.1").enabled);
+		Do("hit Wall1 Crane_Ball");
+		Assert.True(broken("Wall1"));
+	}
+
+	[Fact]
+	public void TheLastWallWinsNothingOnceTheTimeIsOver() {
+		craneLevel(2);
+		Do("hit Wall1 Crane_Ball", "wait 8", "hit Wall2 Crane_Ball", "wait 92", "hit Wall3 Crane_Ball");
+		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
 	}
 
 	[Fact]

@@ -92,6 +92,8 @@ public class RoundTests : GameTest {
 		Assert.False(AudioListener.pause);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(10, y("PauseMenu"));
+		Do("press TimerBg btnPause", "wait 0.5", "press TimerBg btnResume", "wait 1");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -114,6 +116,10 @@ public class RoundTests : GameTest {
 		Do("wait 85");
 		Assert.Equal(left, Get<tk2dTextMesh>("Timer").text);
 		Assert.Equal(10, y("TimeOver"));
+		Do("press TimerBg btnReplay", "wait 79", "enter Truck DeliveryPoint", "wait 1");
+		Assert.False(game.time);
+		Do("press TimerBg btnReplay", "wait 78.5", "hit Truck Obstacle", "wait 2");
+		Assert.False(game.time);
 	}
 
 	[Fact]
@@ -167,6 +173,8 @@ public class RoundTests : GameTest {
 		Assert.Equal(0, y("LevelComplete"));
 		Assert.EndsWith("TsAdsManager.ShowChartboost\n", Log);
 		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
+		Do("hit Truck TrafficCar");
+		Assert.False(game.gameover);
 		Do("press TimerBg btnMenu");
 		Play(5);
 		Do("press TimerBg btnOk", "wait 2", "enter Truck DeliveryPoint", "wait 1");
