@@ -23,9 +23,9 @@ public class BrickBrokenScript : MonoBehaviour
 
     /// <summary>
     /// Runs as a coroutine so the water-tower branch can wait before showing the win. Each
-    /// levelConditions block runs only while check is false and sets check to true at once, so one
-    /// hit is handled per wall until wait2 clears the flag. Only a crane-ball hit sets the flag, so
-    /// a hit by anything else leaves the wall open.
+    /// levelConditions block runs only while check is false, and a crane-ball hit sets it, so one
+    /// ball hit is handled per wall until wait2 clears the flag; a hit by anything else leaves the
+    /// wall open.
     /// </summary>
     private IEnumerator OnCollisionEnter(Collision other)
     {
